@@ -25,7 +25,7 @@ struct added_address
 static struct added_address table[MAX_ADDRESSES];
 static uintptr_t next_context = 1;
 
-uint64_t AddIPAddress(uint32_t address, uint32_t ipMask, int ifIndex, void **nteContext, void **nteInstance)
+uint32_t AddIPAddress(uint32_t address, uint32_t ipMask, int ifIndex, void **nteContext, void **nteInstance)
 {
     char name[IF_NAMESIZE];
     int i, free_slot = -1;
@@ -54,7 +54,7 @@ uint64_t AddIPAddress(uint32_t address, uint32_t ipMask, int ifIndex, void **nte
     return 0;
 }
 
-uint64_t DeleteIPAddress(uint64_t NTEContext)
+uint32_t DeleteIPAddress(uint32_t NTEContext)
 {
     int i;
 

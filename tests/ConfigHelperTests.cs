@@ -55,7 +55,7 @@ namespace ALTETIX.Tests
                 BroadcastConfig broadcast = helper.GetBroadcastConfigCoreAsync().Result;
                 Assert.Equal(6000, broadcast.Port);
                 Assert.Equal(6001, broadcast.LocalPort);
-                Assert.Null(broadcast.Keyword);
+                Assert.Equal("AB0102", broadcast.Keyword);
             }
         }
     }

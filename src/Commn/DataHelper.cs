@@ -41,11 +41,11 @@ namespace ALTETIX.Commn
 
 
         [DllImport("iphlpapi.dll", SetLastError = true)]
-        private static extern ulong AddIPAddress(uint address, uint ipMask, int ifIndex, out IntPtr nteContext, out IntPtr nteInstance);
+        private static extern uint AddIPAddress(uint address, uint ipMask, int ifIndex, out IntPtr nteContext, out IntPtr nteInstance);
 
 
         [DllImport("iphlpapi.dll", SetLastError = true)]
-        private static extern ulong DeleteIPAddress(ulong NTEContext);
+        private static extern uint DeleteIPAddress(uint NTEContext);
 
         [DllImport("iphlpapi.dll", ExactSpelling = true, CharSet = CharSet.Ansi)]
         public static extern int GetAdaptersInfo(IntPtr pAdapterInfo, ref Int64 pBufOutLen);
@@ -67,26 +67,31 @@ namespace ALTETIX.Commn
             else
                 message = string.Format("{0},{1},{2},{3}", flag.ToString(), ifIndex.ToString(), IP, subnetMask);
             Thread.Sleep(100);
-            // The pipe thread and the helper start at most once per process, because nothing shown
-            // here resets prossISRun.
+            // The helper and the pipe thread start again once the pipe thread has ended.
             if (!prossISRun)
             {
-                Thread pipeThread = new Thread(new ParameterizedThreadStart(PipeServerMessage));
-                pipeThread.IsBackground = true;
-                pipeThread.Start();
-
-
                 Process proc = new Process();
                 proc.StartInfo.FileName = System.Environment.CurrentDirectory + "\\AddIp\\AddIPAddress.exe";
                 proc.StartInfo.CreateNoWindow = true;
                 // Verb "runas" requires UseShellExecute to be true, and it raises the UAC prompt.
-                // If the prompt is declined, Start throws.
+                // If the prompt is declined, Start throws and this request is dropped.
                 proc.StartInfo.UseShellExecute = true;
                 proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 proc.StartInfo.Verb = "runas";
-                proc.Start();
+                try
+                {
+                    proc.Start();
+                }
+                catch
+                {
+                    message = "";
+                    throw;
+                }
 
                 prossISRun = true;
+                Thread pipeThread = new Thread(new ParameterizedThreadStart(PipeServerMessage));
+                pipeThread.IsBackground = true;
+                pipeThread.Start();
             }
         }
 
@@ -97,13 +102,13 @@ namespace ALTETIX.Commn
         {
             // maxInstances is numThreads (1), so only one helper can connect. Message mode
             // delivers each Write as a single message.
-            pipeServer = new NamedPipeServerStream("AddIPAddressPipe", PipeDirection.InOut, numThreads,PipeTransmissionMode.Message);
-            // Wait for incoming client connection
-            pipeServer.WaitForConnection();
-            // Any exception, including a broken pipe, ends the loop and the thread. Nothing shown
-            // here reconnects.
+            // Any exception, including a broken pipe, ends the loop and the thread; the next
+            // ExcuteIP then starts the helper and the pipe again.
             try
             {
+                pipeServer = new NamedPipeServerStream("AddIPAddressPipe", PipeDirection.InOut, numThreads,PipeTransmissionMode.Message);
+                // Wait for incoming client connection
+                pipeServer.WaitForConnection();
                 while (true)
                 {
                     Thread.Sleep(50);
@@ -112,8 +117,8 @@ namespace ALTETIX.Commn
                     {
                         byte[] data = System.Text.Encoding.UTF8.GetBytes(message);
                         pipeServer.Write(data, 0, data.Length);
-                        // The message is cleared only after a successful write, which lets
-                        // ExcuteIP accept the next request.
+                        // The message is cleared after a successful write, or when the thread
+                        // ends, which lets ExcuteIP accept the next request.
                         message = "";
                     }
                 }
@@ -125,6 +130,14 @@ namespace ALTETIX.Commn
             // Catch the exception.
             catch (Exception e)
             {
+            }
+            finally
+            {
+                // An unsent message is dropped.
+                if (pipeServer != null)
+                    pipeServer.Dispose();
+                prossISRun = false;
+                message = "";
             }
         }
 
@@ -149,7 +162,7 @@ namespace ALTETIX.Commn
 
         public static ulong DeleteIpAddressToInterface(ulong NTEContext)
         {
-            return DeleteIPAddress(NTEContext);
+            return DeleteIPAddress((uint)NTEContext);
 
         }
 

@@ -168,7 +168,7 @@ namespace ALTETIX.Config
             var model = await GetBroadcastConfigCoreAsync();
             model.Port = port;
             model.LocalPort = local_port;
-            if (model.Keyword != null)
+            if (keyword != null)
                 model.Keyword = keyword;
             SaveInternlBroadcastConfigFile(model);
 
