@@ -54,7 +54,7 @@ namespace ALTETIX.Commn
         static int numThreads = 1;
 
         public static string message = "";
-        static bool prossISRun = false;
+        static bool processIsRunning = false;
 
         public static void ExcuteIP(int flag, int ifIndex, string IP, string subnetMask)
         {
@@ -68,7 +68,7 @@ namespace ALTETIX.Commn
                 message = string.Format("{0},{1},{2},{3}", flag.ToString(), ifIndex.ToString(), IP, subnetMask);
             Thread.Sleep(100);
             // The helper and the pipe thread start again once the pipe thread has ended.
-            if (!prossISRun)
+            if (!processIsRunning)
             {
                 Process proc = new Process();
                 proc.StartInfo.FileName = System.Environment.CurrentDirectory + "\\AddIp\\AddIPAddress.exe";
@@ -88,7 +88,7 @@ namespace ALTETIX.Commn
                     throw;
                 }
 
-                prossISRun = true;
+                processIsRunning = true;
                 Thread pipeThread = new Thread(new ParameterizedThreadStart(PipeServerMessage));
                 pipeThread.IsBackground = true;
                 pipeThread.Start();
@@ -136,7 +136,7 @@ namespace ALTETIX.Commn
                 // An unsent message is dropped.
                 if (pipeServer != null)
                     pipeServer.Dispose();
-                prossISRun = false;
+                processIsRunning = false;
                 message = "";
             }
         }
