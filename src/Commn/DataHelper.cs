@@ -174,7 +174,7 @@ namespace ALTETIX.Commn
         {
             // There is no WHERE clause, so every adapter configuration is returned, including
             // adapters with IP disabled.
-            string query = string.Format("SELECT * FROM Win32_NetworkAdapterConfiguration", new object[0]);
+            string query = "SELECT * FROM Win32_NetworkAdapterConfiguration";
             ManagementObjectSearcher searcher = new ManagementObjectSearcher
             {
                 Query = new ObjectQuery(query)
